@@ -59,10 +59,11 @@ namespace vgReportExport
             catch (Exception e)
             {
                MessageBox.Show(string.Format("{0} exception caught.", e), "vgReportExport Exception");
+               return 1;
             }
 
-            // Reached after success and after a caught exception alike, so the exit code is 0 in
-            // both cases; only a wrong argument count returns 1.
+            // Reached only after a successful export; a wrong argument count or a caught
+            // exception returns 1.
             return 0;
         }
     }
