@@ -42,8 +42,7 @@ namespace vgReportExport
 
               report.Load(rfile);
               report.RegData(dataSet);
-              bool renderWithThreadsBool = false;
-              report.Render(renderWithThreadsBool);
+              report.Render(false);
 
               StiPdfExportSettings pdfSet = new StiPdfExportSettings();
               pdfSet.ExportRtfTextAsImage = false;
