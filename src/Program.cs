@@ -48,7 +48,7 @@ namespace vgReportExport
               pdfSet.ExportRtfTextAsImage = false;
               pdfSet.EmbeddedFonts = false;
               pdfSet.ImageCompressionMethod = StiPdfImageCompressionMethod.Jpeg;
-              pdfSet.ImageQuality = (float)1.00;
+              pdfSet.ImageQuality = 1.00f;
               pdfSet.Compressed = false;
 
               report.ExportDocument(Stimulsoft.Report.StiExportFormat.Pdf, ofile, pdfSet);
